@@ -1,0 +1,14 @@
+namespace CalveRixBAL
+{
+    public class CalveRixDirectories
+    {
+        public CalveRixDirectories()
+        {
+
+        }
+        /// <summary>
+        /// Relative path with leading and trailing slashes; callers append file names.
+        /// </summary>
+        public static readonly string Log = "/Log/";
+    }
+}
