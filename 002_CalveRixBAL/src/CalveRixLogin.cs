@@ -1,0 +1,10 @@
+
+namespace CalveRixBAL
+{
+    public class CalveRixLogin
+    {
+        public string Login { get; set; }
+        public string Password { get; set; }
+        public bool IsNewLogin { get; set; }
+    }
+}
