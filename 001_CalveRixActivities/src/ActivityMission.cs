@@ -1,25 +1,15 @@
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
-using Android.Graphics;
 using Android.OS;
-using Android.Runtime;
-using Android.Text;
-using Android.Webkit;
 using Android.Widget;
 using AndroidX.DrawerLayout.Widget;
 using CalveRixBAL;
 using System.Net.Http;
 using Android.Views;
-using Android.Views.InputMethods;
 using CalveRixWebAPIClient.Clients;
-using Google.Android.Material.FloatingActionButton;
 using Google.Android.Material.Navigation;
 using Newtonsoft.Json;
-using Plugin.CurrentActivity;
-using Plugin.TextToSpeech;
-using Plugin.TextToSpeech.Abstractions;
-using Plugin.TextToSpeech.Implementations;
 using Xamarin.Essentials;
 
 namespace CalveRix.Activities

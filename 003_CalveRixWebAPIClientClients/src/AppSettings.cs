@@ -12,5 +12,8 @@ namespace CalveRixWebAPIClient.Clients
 		/// Both requests build their HttpClient from this HTTPS address.
 		/// </summary>
 		public static string CalveRixWebApiPublicServiceURIHttps = "https://203.0.113.10/";
+
+		public string UserLogin { get; set; }
+		public string UserPassword { get; set; }
 	}
 }
