@@ -78,5 +78,22 @@ namespace CalveRix.Tests
             Activity.Running.Last().FindViewById<NavigationView>(Resource.Id.nav_view).PerformItemAction("Exit");
             Assert.Empty(Activity.Running);
         }
+
+        [Fact]
+        public void LoginOpensTheMessageScreenAndSavesTheLoginOrShowsTheError()
+        {
+            Util.AppSettings.UserLogin = Util.AppSettings.UserPassword = null;
+            new Context().StartActivity(new Intent(null, typeof(ActivityLogin)));
+            Activity login = Activity.Running.Last();
+            login.FindViewById<EditText>(Resource.Id.txtLogin).Text = "ana@example.com";
+            login.FindViewById<EditText>(Resource.Id.txtPassword).Text = "bad";
+            login.FindViewById<Button>(Resource.Id.btnLogin).PerformClick();
+            Assert.Same(login, Assert.Single(Activity.Running));
+            Assert.Contains("401 (Unauthorized)", Assert.Single(AlertDialog.Shown));
+            login.FindViewById<EditText>(Resource.Id.txtPassword).Text = "pw1";
+            login.FindViewById<Button>(Resource.Id.btnLogin).PerformClick();
+            Assert.Equal("Hello Ana", Label(Assert.IsType<ActivityMessage>(Assert.Single(Activity.Running))));
+            Assert.Equal(("ana@example.com", "pw1"), (Util.AppSettings.UserLogin, Util.AppSettings.UserPassword));
+        }
     }
 }

@@ -12,6 +12,9 @@ namespace CalveRix
             public const int nav_mission = 0x7f080004;
             public const int nav_exit = 0x7f080005;
             public const int lblMessage = 0x7f080006;
+            public const int txtLogin = 0x7f080007;
+            public const int txtPassword = 0x7f080008;
+            public const int btnLogin = 0x7f080009;
         }
 
         public partial class Layout
@@ -19,6 +22,7 @@ namespace CalveRix
             public const int ActivityMain = 0x7f0b0001;
             public const int ActivityMessage = 0x7f0b0002;
             public const int ActivityMission = 0x7f0b0003;
+            public const int ActivityLogin = 0x7f0b0004;
         }
     }
 }
