@@ -16,7 +16,7 @@ AppSettings.CalveRixWebApiPublicServiceURIHttps = args[0];
 FieldInfo[] ids = typeof(Resource.Id).GetFields();
 new Context().StartActivity(new Intent(null, typeof(Resource).Assembly.GetTypes().First(type => type.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true)));
 PrintScreen("start");
-foreach (string step in args.Skip(1))
+foreach (string step in args.Skip(1).TakeWhile(step => Activity.Running.Count > 0))
 {
     Activity screen = Activity.Running.Last();
     string[] typed = step.Split('=', 2);
@@ -28,7 +28,7 @@ foreach (string step in args.Skip(1))
     else if (id != null)
         screen.FindViewById<View>((int)id.GetValue(null)).PerformClick();
     else
-        screen.ContentView.All().OfType<NavigationView>().Single().PerformItemAction(step);
+        screen.ContentView.All().OfType<NavigationView>().SingleOrDefault()?.PerformItemAction(step);
     PrintScreen(step);
 }
 
