@@ -35,10 +35,7 @@ namespace CalveRix.Tests
             try
             {
                 string[] lines = Assert.Throws<AggregateException>(() => Send("ana@example.com", "pw1")).InnerException.Message.Split(Environment.NewLine);
-                Assert.Equal(3, lines.Length);
-                Assert.StartsWith("One or more errors occurred.", lines[0]);
-                Assert.StartsWith("-> Connection refused", lines[1]);
-                Assert.Equal("--> Connection refused", lines[2]);
+                Assert.Equal(new[] { "Connection refused (127.0.0.1:1)", "-> Connection refused" }, lines);
             }
             finally
             {

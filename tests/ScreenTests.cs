@@ -47,7 +47,8 @@ namespace CalveRix.Tests
         public void WrongSavedPasswordShowsTheErrorInADialog()
         {
             Assert.Equal("No message yet", Label(OpenMessage("ana@example.com", "bad")));
-            Assert.Contains("401 (Unauthorized)", AlertDialog.Shown.First());
+            // The error comes after the hint: the screen did not wait for the server.
+            Assert.Equal("Response status code does not indicate success: 401 (Unauthorized).", AlertDialog.Shown.Last());
             Assert.Equal(2, AlertDialog.Shown.Count);
         }
 

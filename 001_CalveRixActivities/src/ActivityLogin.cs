@@ -31,7 +31,7 @@ namespace CalveRix.Activities
             txtPassword = FindViewById<EditText>(Resource.Id.txtPassword);
             FindViewById<Button>(Resource.Id.btnLogin).Click += BtnLogin_Click;
         }
-        private void BtnLogin_Click(object sender, EventArgs e)
+        private async void BtnLogin_Click(object sender, EventArgs e)
         {
             try
             {
@@ -43,7 +43,7 @@ namespace CalveRix.Activities
                     MemberPassword = txtPassword.Text,
                     Verb = CalveRixVerb.VERIFY_USER_LOGIN
                 };
-                CalveRixMember calveRixReturnedMember = CalveRixRequestClient.SendCalveRixRequest(calveRixSumittedMember).Result;
+                CalveRixMember calveRixReturnedMember = await CalveRixRequestClient.SendCalveRixRequest(calveRixSumittedMember);
                 if (calveRixReturnedMember.RequestStatus == ServiceRequestStatus.SUCCESS)
                 {
                     Util.AppSettings.UserLogin = txtLogin.Text;

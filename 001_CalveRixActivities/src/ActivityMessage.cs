@@ -60,9 +60,7 @@ namespace CalveRix.Activities
                     MemberPassword = Password,
                     Verb = CalveRixVerb.GET_MESSAGE
                 };
-                // Result blocks the UI thread until the server answers, so the async method does
-                // not yield here.
-                CalveRixMember calveRixReturnedMember = CalveRixRequestClient.SendCalveRixRequest(calveRixSumittedMember).Result;
+                CalveRixMember calveRixReturnedMember = await CalveRixRequestClient.SendCalveRixRequest(calveRixSumittedMember);
                 if (calveRixReturnedMember != null)
                 {
                     if (calveRixReturnedMember.RequestStatus == ServiceRequestStatus.SUCCESS)

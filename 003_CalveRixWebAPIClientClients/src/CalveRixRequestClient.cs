@@ -52,15 +52,13 @@ namespace CalveRixWebAPIClient.Clients {
                 var dfmemberRequestContent = new StringContent(JsonConvert.SerializeObject(calveRixMember));
                 dfmemberRequestContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
 
-                // Result blocks this thread until the reply arrives, so the method runs
-                // synchronously despite being async.
-                var result = client.PutAsync("api/CalveRixService/", dfmemberRequestContent).Result;
+                var result = await client.PutAsync("api/CalveRixService/", dfmemberRequestContent);
 
                 // Throws on any status outside 200-299, so a rejected member never reaches
                 // deserialization.
                 result.EnsureSuccessStatusCode();
 
-                var dFmemberResponseString = result.Content.ReadAsStringAsync().Result;
+                var dFmemberResponseString = await result.Content.ReadAsStringAsync();
 
                 // Returns null if the service replies with an empty body or the JSON literal null.
                 CalveRixMember dFmemberResponse = JsonConvert.DeserializeObject<CalveRixMember>(dFmemberResponseString);
@@ -113,11 +111,9 @@ namespace CalveRixWebAPIClient.Clients {
 
                 // The leading "/" resolves from the host root, ignoring any path on the base
                 // address.
-                var result = client.PutAsync("/api/Login", dfmemberRequestContent).Result;
+                var result = await client.PutAsync("/api/Login", dfmemberRequestContent);
 
                 result.EnsureSuccessStatusCode();
-                // Unlike the member request, the body is awaited here, but the PutAsync above
-                // still blocks.
                 var dFLoginResponseString = await result.Content.ReadAsStringAsync();
 
                 CalveRixLogin dFloginResponse = JsonConvert.DeserializeObject<CalveRixLogin>(dFLoginResponseString);

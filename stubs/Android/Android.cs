@@ -2,8 +2,10 @@
 // calls, doing plainly what the phone does for it (starting and finishing activities, building views
 // from the app's layout XML, keeping the dialogs shown). No drawing.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using Android.App;
 using Android.Content;
@@ -72,7 +74,7 @@ namespace Android.Content
             Activity activity = (Activity)Activator.CreateInstance(intent.Component);
             activity.Intent = intent;
             Activity.Running.Add(activity);
-            activity.OnCreate(null);
+            Looper.Run(() => activity.OnCreate(null));
         }
     }
 
@@ -98,6 +100,40 @@ namespace Android.Content.PM
 namespace Android.OS
 {
     public class Bundle { }
+
+    // The phone's main thread: what the app awaits on it comes back to it, and a step taken on the
+    // phone returns once the app's async methods that it started have ended.
+    public class Looper : SynchronizationContext
+    {
+        private static readonly Looper main = new Looper();
+        private readonly BlockingCollection<Action> posted = new BlockingCollection<Action>();
+        private int running;
+
+        public override void Post(SendOrPostCallback callback, object state) => posted.Add(() => callback(state));
+        public override void OperationStarted() => running++;
+        public override void OperationCompleted() => running--;
+
+        internal static void Run(Action step)
+        {
+            SynchronizationContext caller = Current;
+            if (caller == main)
+            {
+                step();
+                return;
+            }
+            SetSynchronizationContext(main);
+            try
+            {
+                step();
+                while (main.running > 0)
+                    main.posted.Take()();
+            }
+            finally
+            {
+                SetSynchronizationContext(caller);
+            }
+        }
+    }
 }
 
 namespace Android.Views
@@ -118,7 +154,7 @@ namespace Android.Views
         public event EventHandler Click;
         public bool PerformClick()
         {
-            Click?.Invoke(this, EventArgs.Empty);
+            Looper.Run(() => Click?.Invoke(this, EventArgs.Empty));
             return Click != null;
         }
         // This view and every view inside it.
