@@ -42,7 +42,7 @@ namespace CalveRixWebAPIClient.Clients {
 
                 // A new HttpClient is made per call; BaseAddress ends in "/" so the relative path
                 // below is appended to it.
-                var client = new HttpClient { BaseAddress = new Uri(CalveRixWebApiServiceURI) };
+                using var client = new HttpClient { BaseAddress = new Uri(CalveRixWebApiServiceURI) };
 
                 //Set Authorization as Username and Password
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic",
@@ -52,7 +52,7 @@ namespace CalveRixWebAPIClient.Clients {
                 var dfmemberRequestContent = new StringContent(JsonConvert.SerializeObject(calveRixMember));
                 dfmemberRequestContent.Headers.ContentType = new MediaTypeWithQualityHeaderValue("application/json");
 
-                var result = await client.PutAsync("api/CalveRixService/", dfmemberRequestContent);
+                using var result = await client.PutAsync("api/CalveRixService/", dfmemberRequestContent);
 
                 // Throws on any status outside 200-299, so a rejected member never reaches
                 // deserialization.
@@ -99,7 +99,7 @@ namespace CalveRixWebAPIClient.Clients {
 
 #pragma warning restore 168
 
-                var client = new HttpClient { BaseAddress = new Uri(CalveRixWebApiServiceURI) };
+                using var client = new HttpClient { BaseAddress = new Uri(CalveRixWebApiServiceURI) };
 
                 //Set Authorization as Username and Password, IsNewLogin
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic",
@@ -111,7 +111,7 @@ namespace CalveRixWebAPIClient.Clients {
 
                 // The leading "/" resolves from the host root, ignoring any path on the base
                 // address.
-                var result = await client.PutAsync("/api/Login", dfmemberRequestContent);
+                using var result = await client.PutAsync("/api/Login", dfmemberRequestContent);
 
                 result.EnsureSuccessStatusCode();
                 var dFLoginResponseString = await result.Content.ReadAsStringAsync();
