@@ -6,8 +6,9 @@ namespace CalveRixBAL
         {
         }
         /// <summary>
-        /// Static and not readonly, so any code can reassign the connection string at runtime.
+        /// Read from the environment variable CalveRixDBConStr, so no database credentials ship in
+        /// the code. Static and not readonly, so any code can reassign the connection string at runtime.
         /// </summary>
-        public static string CalveRixDBConStr = "Server=dbhost.example\\DFORCECENTRAL;Database=CalveRixDB;User Id =Members; Password=<DB_PASSWORD>";
+        public static string CalveRixDBConStr = System.Environment.GetEnvironmentVariable("CalveRixDBConStr");
     }
 }
