@@ -67,8 +67,7 @@ namespace CalveRixWebAPIClient.Clients {
             }
             catch (Exception ex)
             {
-                Exception oInner = ex;
-                throw new Exception(MessageWithInner(oInner));
+                throw new Exception(MessageWithInner(ex));
             }
         }
         #endregion
@@ -122,8 +121,7 @@ namespace CalveRixWebAPIClient.Clients {
             }
             catch (Exception ex)
             {
-                Exception oInner = ex;
-                throw new Exception(MessageWithInner(oInner));
+                throw new Exception(MessageWithInner(ex));
             }
         }
         #endregion
